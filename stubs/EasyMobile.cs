@@ -1,0 +1,2 @@
+// Stand-in for the EasyMobile ads plug-in: gamecntroler only imports its namespace.
+namespace EasyMobile { }
