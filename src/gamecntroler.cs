@@ -82,6 +82,7 @@ public class gamecntroler : MonoBehaviour
         // carsno must be a valid index into Mainplayer; the chosen vehicle is the only one this
         // script activates.
         Main_player = Mainplayer[GameManager.instance.carsno];
+        rcccnrl = Main_player.GetComponent<RCCCarControllerV2>();
         Main_player.GetComponent<Rigidbody>().isKinematic = false;
         Main_player.SetActive(true);
         rccmaincamera.GetComponent<VehicleCameraController>().target = Main_player.transform;
