@@ -169,6 +169,34 @@ public class GameplayTests
     }
 
     [Fact]
+    public void GoalMarkerFinishesTheStageOnce()
+    {
+        Stage(1, "wait 1", "enter trigringobj");
+        Assert.True(Obj("levlecompletedialog").activeSelf);
+        Assert.Equal(2, PlayerPrefs.GetInt("Level"));
+        Assert.False(Obj("racebtn").activeSelf);
+        Assert.True(Obj("Sport Coupe 1").GetComponent<Rigidbody>().isKinematic);
+        float stopped = Clock.LevelTime;
+        Run("wait 1");
+        Assert.Equal(stopped, Clock.LevelTime);
+        Assert.False(Game.levelcompltchk);
+    }
+
+    [Fact]
+    public void FinishingRules()
+    {
+        Stage(1, "pref Level 3", "wait 0.1", "enter trigringobj");
+        Assert.Equal(3, PlayerPrefs.GetInt("Level"));
+        Stage(1, "wait 0.1", "click btnpause", "enter trigringobj");
+        Assert.False(Obj("levlecompletedialog").activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("Level"));
+        Stage(10, "pref Level 10", "wait 0.1", "enter trigringobj");
+        Assert.True(Obj("levleallgamecomplet").activeSelf);
+        Assert.False(Obj("levlecompletedialog").activeSelf);
+        Assert.Equal(11, PlayerPrefs.GetInt("Level"));
+    }
+
+    [Fact]
     public void PedestrianAnimatesFromTheTrafficAI()
     {
         Scene(3, "wait 0.1");

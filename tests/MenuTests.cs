@@ -118,6 +118,17 @@ public class MenuTests
     }
 
     [Fact]
+    public void LevelButtonStartsItsStageOnlyOnceReached()
+    {
+        Scene(1, "wait 4", "click btnplay", "wait 1", "click btnlevel 2");
+        Assert.Equal(0, PlayerPrefs.GetInt("levelConditions"));
+        Assert.NotNull(Obj("LoadingController"));
+        Run("click btnlevel 1");
+        Assert.Equal(1, PlayerPrefs.GetInt("levelConditions"));
+        Assert.NotNull(Obj("gamecontroller"));
+    }
+
+    [Fact]
     public void LevelSelectSceneSwitchesPagesAndGoesBack()
     {
         Scene(1);
