@@ -113,7 +113,7 @@ public static class Host
         }
         Fields(state, "GameManager.", GameManager.instance);
         foreach (KeyValuePair<string, int> p in PlayerPrefs.values) state["PlayerPrefs " + p.Key] = p.Value.ToString();
-        state["Time.timeScale"] = Text(Time.timeScale);
+        state["Time.timeScale"] = Format(Time.timeScale);
         state["AudioListener.pause"] = AudioListener.pause.ToString();
         state["Screen.orientation"] = Screen.orientation.ToString();
         return state;
@@ -127,13 +127,13 @@ public static class Host
             object v = f.GetValue(target);
             if (f.DeclaringType == typeof(Object) || f.DeclaringType == typeof(Component) || v == null || v is Delegate || v is Array) continue;
             if (v is Object o) state[prefix + f.Name] = o is Component c ? c.gameObject.name : o.name;
-            else if (v is IDictionary d) foreach (DictionaryEntry e in d) state[prefix + f.Name + "." + e.Key] = Text(e.Value);
-            else if (v.GetType().Namespace == "System" || v.GetType().Namespace == "UnityEngine") state[prefix + f.Name] = Text(v);
+            else if (v is IDictionary d) foreach (DictionaryEntry e in d) state[prefix + f.Name + "." + e.Key] = Format(e.Value);
+            else if (v.GetType().Namespace == "System" || v.GetType().Namespace == "UnityEngine") state[prefix + f.Name] = Format(v);
             else Fields(state, prefix + f.Name + ".", v);
         }
     }
 
-    static string Text(object v)
+    static string Format(object v)
     {
         return Convert.ToString(v, CultureInfo.InvariantCulture);
     }
