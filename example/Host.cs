@@ -42,7 +42,8 @@ public static class Host
         string[] w = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0) return;
         string arg = w.Length > 1 ? w[1] : "";
-        gamecntroler game = Obj("gamecontroller") ? Obj("gamecontroller").GetComponent<gamecntroler>() : null;
+        GameObject controller = Obj("gamecontroller");
+        gamecntroler game = controller ? controller.GetComponent<gamecntroler>() : null;
         switch (w[0])
         {
             case "wait":
