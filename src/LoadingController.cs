@@ -58,7 +58,7 @@ public class LoadingController : MonoBehaviour {
 	void Update () {
 
         // gameescape stops the exit dialog from reopening every frame while the key is held; it is
-        // cleared again here until backbtnmainmenu sets it.
+        // cleared here until OnNoClicked, backbtnmainmenu or a settings back button sets it again.
         if (Input.GetKey(KeyCode.Escape) && gameescape)
         {
             AdsManager.Instance.showUnityHeyzap();
@@ -101,7 +101,8 @@ public class LoadingController : MonoBehaviour {
     {
         exitdialog.SetActive(false);
         Time.timeScale = 1;
-        AudioListener.pause = false;
+        AudioListener.pause = !soundis;
+        gameescape = true;
     }
 
 
@@ -313,6 +314,7 @@ public class LoadingController : MonoBehaviour {
     /// </summary>
     public void backsettingbtn()
     {
+        gameescape = true;
         settingpanalactive.SetActive(false);
 
         previoulvlare.SetActive(false);
@@ -341,6 +343,7 @@ public class LoadingController : MonoBehaviour {
     /// </summary>
     public void back1settingbtn1()
     {
+        gameescape = true;
         settingpanalactive.SetActive(false);
 
         previoulvlare.SetActive(false);

@@ -28,8 +28,7 @@ public class PedestrianController : MonoBehaviour {
 
 	private void UpdateSpeed(out float carSpeed)
 	{
-		// Reports world-space z velocity as the speed.
-		carSpeed = body.velocity.z;
+		carSpeed = body.velocity.magnitude;
 	}
 
 

@@ -70,10 +70,14 @@ public class MenuTests
         Assert.Equal(789, Obj("menuitems").transform.localPosition.x);
         Run("wait 3.6");
         Assert.Equal(0, Obj("menuitems").transform.localPosition.x);
-        Run("click settingactive", "click back1settingbtn1");
+        Run("key Escape");
+        Assert.True(Obj("exitdialog").activeSelf);
+        Run("click OnNoClicked", "click settingactive", "click back1settingbtn1");
         Assert.Equal(Vector3.zero, Obj("menuitems").transform.localScale);
         Run("wait 1.1");
         Assert.Equal(new Vector3(1, 1, 1), Obj("menuitems").transform.localScale);
+        Run("key Escape");
+        Assert.True(Obj("exitdialog").activeSelf);
     }
 
     [Fact]
@@ -98,6 +102,8 @@ public class MenuTests
         Assert.False(Obj("exitdialog").activeSelf);
         Assert.False(AudioListener.pause);
         Assert.Equal(1, Time.timeScale);
+        Run("key Escape");
+        Assert.True(Obj("exitdialog").activeSelf);
         Run("click OnYesClicked");
         Assert.True(Application.quit);
     }

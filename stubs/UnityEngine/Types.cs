@@ -17,6 +17,11 @@ namespace UnityEngine
             this.z = z;
         }
 
+        public float magnitude
+        {
+            get { return (float)System.Math.Sqrt(x * x + y * y + z * z); }
+        }
+
         public override string ToString()
         {
             return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
