@@ -42,8 +42,7 @@ namespace UnityEngine
         // Finds the coroutine by its name, as the engine does, and runs it to its first yield.
         public void StartCoroutine(string methodName, object value)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            Engine.Run((IEnumerator)method.Invoke(this, new[] { value }));
+            Engine.Run((IEnumerator)Engine.Call(this, methodName, value));
         }
     }
 
@@ -176,10 +175,10 @@ namespace UnityEngine
             return live;
         }
 
-        internal static void Call(Component c, string methodName, params object[] args)
+        internal static object Call(Component c, string methodName, params object[] args)
         {
             MethodInfo method = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (method != null) method.Invoke(c, method.GetParameters().Length == 0 ? null : args);
+            return method == null ? null : method.Invoke(c, method.GetParameters().Length == 0 ? null : args);
         }
     }
 }
