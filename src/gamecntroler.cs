@@ -38,7 +38,7 @@ public class gamecntroler : MonoBehaviour
     public Slider slidervalget;
     public GameObject transparentobj;
     public GameObject brakebtn;
-    RCCCarControllerV2 rcccnrl;
+    RCCCarControllerV2 rcccontroller;
     public bool levelscompletlist;
 
     public GameObject rccmaincamera;
@@ -60,9 +60,9 @@ public class gamecntroler : MonoBehaviour
     int playerindex;
     public GameObject pausebtn;
     float stuntEndTime = -1;
-    int valueis;
+    int levelno;
     bool lavalreplycompltchk=true;
-    bool heliobjchk=true;
+    bool introchk=true;
     bool scalone = true;
 
 
@@ -78,11 +78,11 @@ public class gamecntroler : MonoBehaviour
         levelscompletlist = false;
         // Read once here and reused by the intro coroutine. 0 or any value outside 1 to 10
         // activates no stage data and leaves the goal marker where it is.
-        valueis = PlayerPrefs.GetInt("levelConditions"); ;
+        levelno = PlayerPrefs.GetInt("levelConditions");
         // carsno must be a valid index into Mainplayer; the chosen vehicle is the only one this
         // script activates.
         Main_player = Mainplayer[GameManager.instance.carsno];
-        rcccnrl = Main_player.GetComponent<RCCCarControllerV2>();
+        rcccontroller = Main_player.GetComponent<RCCCarControllerV2>();
         Main_player.GetComponent<Rigidbody>().isKinematic = false;
         Main_player.SetActive(true);
         rccmaincamera.GetComponent<VehicleCameraController>().target = Main_player.transform;
@@ -93,9 +93,9 @@ public class gamecntroler : MonoBehaviour
         gameoverchk = true;
         AdsManager.Instance.hideBanner();
         pausechk = true;
-        // heliobjchk starts true and only the coroutine clears it, so this branch always runs on
+        // introchk starts true and only the coroutine clears it, so this branch always runs on
         // the first Start.
-        if (heliobjchk)
+        if (introchk)
         {
             ScaleChangetoZero();
             // The stage position set below overwrites this 4-unit shift for stages 1 to 10, so it
@@ -105,12 +105,12 @@ public class gamecntroler : MonoBehaviour
             // Started by name, so the string must match the coroutine. Even with a zero wait it
             // yields, so the controls appear no earlier than the next frame, after the placement
             // below.
-            StartCoroutine("waitforthreescnd", 0f);
+            StartCoroutine("endintro", 0f);
         }
 
         // Each stage N activates levelsdata[N - 1] and sets three ascending star thresholds. Stage
         // 1 leaves leveltime unset.
-        if (valueis == 1)
+        if (levelno == 1)
         {
             leveltext.text = "1";
             Main_player.transform.position = new Vector3(-181.25f, 0.0f, -180.49f);
@@ -122,7 +122,7 @@ public class gamecntroler : MonoBehaviour
 
         }
 
-        if (valueis == 2)
+        if (levelno == 2)
         {
             leveltime = 60;
             leveltext.text = "2";
@@ -136,7 +136,7 @@ public class gamecntroler : MonoBehaviour
         }
 
 
-        if (valueis == 3)
+        if (levelno == 3)
         {
             leveltime = 80;
             leveltext.text = "3";
@@ -151,7 +151,7 @@ public class gamecntroler : MonoBehaviour
 
         }
 
-        if (valueis == 4)
+        if (levelno == 4)
         {
             leveltime = 120;
             leveltext.text = "4";
@@ -165,7 +165,7 @@ public class gamecntroler : MonoBehaviour
 
         }
 
-        if (valueis == 5)
+        if (levelno == 5)
         {
             leveltime = 140;
             leveltext.text = "5";
@@ -177,7 +177,7 @@ public class gamecntroler : MonoBehaviour
             timemangerobj.GetComponent<timeManager>().ThirdStarTime = 100;
 
         }
-        if (valueis == 6)
+        if (levelno == 6)
         {
             leveltime = 180;
             leveltext.text = "6";
@@ -191,7 +191,7 @@ public class gamecntroler : MonoBehaviour
 
         // Stage 8 is checked before stage 7. The values are exclusive, so the order does not
         // matter.
-        if (valueis == 8)
+        if (levelno == 8)
         {
             leveltime = 290;
             leveltext.text = "8";
@@ -202,7 +202,7 @@ public class gamecntroler : MonoBehaviour
             timemangerobj.GetComponent<timeManager>().SecondStarTime = 100;
             timemangerobj.GetComponent<timeManager>().ThirdStarTime = 120;
         }
-        if (valueis==7)
+        if (levelno==7)
             {
             leveltime =200;
             leveltext.text = "7";
@@ -214,7 +214,7 @@ public class gamecntroler : MonoBehaviour
             timemangerobj.GetComponent<timeManager>().ThirdStarTime = 120;
 
         }
-        if (valueis == 9)
+        if (levelno == 9)
         {
             leveltime = 220;
             leveltext.text = "9";
@@ -226,7 +226,7 @@ public class gamecntroler : MonoBehaviour
             timemangerobj.GetComponent<timeManager>().ThirdStarTime = 120;
         }
 
-        if(valueis==10)
+        if(levelno==10)
         {
             leveltime = 240;
             leveltext.text = "10";
@@ -247,26 +247,26 @@ public class gamecntroler : MonoBehaviour
 
 
     /// <summary>
-    /// Ends the intro. It shows the controls, clears heliobjchk so Update starts refreshing the
+    /// Ends the intro. It shows the controls, clears introchk so Update starts refreshing the
     /// drive buttons, and moves the goal marker for the stage.
     /// </summary>
-    IEnumerator waitforthreescnd(float waitTime)
+    IEnumerator endintro(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         rccmaincamera.SetActive(true);
-        heliobjchk = false;
+        introchk = false;
         levelstartchk = true;
         ScaleChangetoOne();
 
 
         // Stage 1 unpauses audio but does not reassign the camera target; Start already set it.
-        if (valueis == 1)
+        if (levelno == 1)
         {
             AudioListener.pause = false;
             trigringobj.transform.position = new Vector3(-113.61f, 0.14f, -183.07f);
         }
         // levelstartchk was set true just above, so this reduces to the stage check.
-        if (valueis == 2 && levelstartchk == true)
+        if (levelno == 2 && levelstartchk == true)
         {
             AudioListener.pause = false;
             rccmaincamera.GetComponent<VehicleCameraController>().target = Main_player.transform;
@@ -274,7 +274,7 @@ public class gamecntroler : MonoBehaviour
             trigringobj.transform.position = new Vector3(-113.64f, 0.14f, -178.67f);
 
         }
-        if (valueis == 3 && levelstartchk == true)
+        if (levelno == 3 && levelstartchk == true)
         {
             Main_player.SetActive(true);
             AudioListener.pause = false;
@@ -283,7 +283,7 @@ public class gamecntroler : MonoBehaviour
 
 
         }
-        if (valueis == 4 && levelstartchk == true)
+        if (levelno == 4 && levelstartchk == true)
         {
 
             Main_player.SetActive(true);
@@ -292,7 +292,7 @@ public class gamecntroler : MonoBehaviour
             trigringobj.transform.position = new Vector3(-111.74f, 0.14f, -178.45f);
         }
 
-        if (valueis == 5 && levelstartchk == true)
+        if (levelno == 5 && levelstartchk == true)
         {
             Main_player.SetActive(true);
             AudioListener.pause = false;
@@ -301,14 +301,14 @@ public class gamecntroler : MonoBehaviour
 
         }
 
-        if (valueis == 6 && levelstartchk == true)
+        if (levelno == 6 && levelstartchk == true)
         {
             Main_player.SetActive(true);
             AudioListener.pause = false;
             rccmaincamera.GetComponent<VehicleCameraController>().target = Main_player.transform;
             trigringobj.transform.position = new Vector3(-169.5f, 0.14f, -148.6f);
         }
-        if (valueis == 7 && levelstartchk == true)
+        if (levelno == 7 && levelstartchk == true)
         {
 
             Main_player.SetActive(true);
@@ -317,7 +317,7 @@ public class gamecntroler : MonoBehaviour
             trigringobj.transform.position = new Vector3(-186.39f, 0.14f, -152.55f);
         }
 
-        if (valueis == 8 && levelstartchk == true)
+        if (levelno == 8 && levelstartchk == true)
         {
             Main_player.SetActive(true);
             AudioListener.pause = false;
@@ -325,7 +325,7 @@ public class gamecntroler : MonoBehaviour
             trigringobj.transform.position = new Vector3(-111.35f, 0.14f, -148.61f);
 
         }
-        if (valueis == 9 && levelstartchk == true)
+        if (levelno == 9 && levelstartchk == true)
         {
             Main_player.SetActive(true);
             AudioListener.pause = false;
@@ -333,7 +333,7 @@ public class gamecntroler : MonoBehaviour
             trigringobj.transform.position = new Vector3(-149.59f, 0.14f, -165.48f);
         }
 
-        if (valueis == 10 && levelstartchk == true)
+        if (levelno == 10 && levelstartchk == true)
         {
             Main_player.SetActive(true);
             AudioListener.pause = false;
@@ -353,8 +353,8 @@ public class gamecntroler : MonoBehaviour
         {
             btnsteering.SetActive(true);
             btntouch.SetActive(false);
-            rcccnrl.steeringWheelControl = false;
-            rcccnrl.useAccelerometerForSteer=false;
+            rcccontroller.steeringWheelControl = false;
+            rcccontroller.useAccelerometerForSteer=false;
             leftbtn.transform.localScale = new Vector3(0.7628521f, 0.7628521f, 0.7628521f);
             rightbtn.transform.localScale = new Vector3(0.7628521f, 0.7628521f, 0.7628521f);
             leftbtn.SetActive(true);
@@ -382,7 +382,7 @@ public class gamecntroler : MonoBehaviour
     {
         // Re-applied every frame so the screen stays landscape-left.
         Screen.orientation = ScreenOrientation.LandscapeLeft;
-        if (heliobjchk==false)
+        if (introchk==false)
         {
             // Runs only after the intro and while scalone is true, so it never re-shows buttons
             // that ScaleChangetoZero hid for pause or menu. A slider value of 0 or below shows the
@@ -440,7 +440,7 @@ public class gamecntroler : MonoBehaviour
         else
         {
             btnsteering.SetActive(true);
-            rcccnrl.steeringWheelControl = false;
+            rcccontroller.steeringWheelControl = false;
             btntouch.SetActive(false);
             leftbtn.SetActive(true);
             rightbtn.SetActive(true);
@@ -565,16 +565,16 @@ public class gamecntroler : MonoBehaviour
     {
         yield return new WaitForSeconds(waitTime);
         // Writes back the same stage number, so the menu sees the stage unchanged.
-        int current_level1 = PlayerPrefs.GetInt("levelConditions");
-        PlayerPrefs.SetInt("levelConditions", current_level1);
+        int current_level = PlayerPrefs.GetInt("levelConditions");
+        PlayerPrefs.SetInt("levelConditions", current_level);
         Application.LoadLevel("Main_Menu");
     }
     public void next_level()
     {
         AdsManager.Instance.hideBanner();
-        int current_levels = PlayerPrefs.GetInt("levelConditions");
+        int current_level = PlayerPrefs.GetInt("levelConditions");
         // No upper bound: going past stage 10 gives a value that matches no branch in Start.
-        PlayerPrefs.SetInt("levelConditions", current_levels+1);
+        PlayerPrefs.SetInt("levelConditions", current_level+1);
         Application.LoadLevel(2);
     }
 
