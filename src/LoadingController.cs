@@ -26,7 +26,7 @@ public class LoadingController : MonoBehaviour {
 
    
     public bool loadingrot = true;
-    private bool soundis = true;
+    private bool soundon = true;
     public float smoothTime = 0.3f;
 
     // Use this for initialization
@@ -101,7 +101,7 @@ public class LoadingController : MonoBehaviour {
     {
         exitdialog.SetActive(false);
         Time.timeScale = 1;
-        AudioListener.pause = !soundis;
+        AudioListener.pause = !soundon;
         gameescape = true;
     }
 
@@ -131,19 +131,19 @@ public class LoadingController : MonoBehaviour {
  public void ToggleSound()
  {
 
-     if (soundis)
+     if (soundon)
      {
          soundbtnis.GetComponent<Button>().image.overrideSprite = soundclose;
          AudioListener.pause = true;
          
-         soundis = false;
+         soundon = false;
      }
      else
      {
          soundbtnis.GetComponent<Button>().image.overrideSprite = soundopn;
          AudioListener.pause = false;
          
-         soundis = true;
+         soundon = true;
      }
  }
 
@@ -227,7 +227,7 @@ public class LoadingController : MonoBehaviour {
 
     /// <summary>
     /// Returns to the main menu by showing the loading spinner for 1.5 seconds before
-    /// menu1movment1is restores the menu.
+    /// showmenu restores the menu.
     /// </summary>
     public void backbtnmainmenu()
     {
@@ -245,7 +245,7 @@ public class LoadingController : MonoBehaviour {
         menuitems.transform.localPosition = new Vector3(700, -0.00001525879f, 0);
         loadinitems.SetActive(true);
 
-        StartCoroutine("menu1movment1is", 1.5f);
+        StartCoroutine("showmenu", 1.5f);
 
     }
 
@@ -256,7 +256,7 @@ public class LoadingController : MonoBehaviour {
     /// Restores the menu to full scale at x=0 and the Play button to 0.7 scale, undoing the hidden
     /// state set by the level-page handlers.
     /// </summary>
-    IEnumerator menu1movment1is(float waitTime)
+    IEnumerator showmenu(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         menuitems.SetActive(true);
@@ -309,7 +309,7 @@ public class LoadingController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Closes settings; the menu is placed at x=789 and then moved to x=0 by menu1movment1is after
+    /// Closes settings; the menu is placed at x=789 and then moved to x=0 by showmenu after
     /// 3.5 seconds.
     /// </summary>
     public void backsettingbtn()
@@ -334,11 +334,11 @@ public class LoadingController : MonoBehaviour {
 
         playbnis1.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 
-        StartCoroutine("menu1movment1is", 3.5f);
+        StartCoroutine("showmenu", 3.5f);
     }
 
     /// <summary>
-    /// Closes settings with the menu at zero scale until menu1movment1is rescales it after 1
+    /// Closes settings with the menu at zero scale until showmenu rescales it after 1
     /// second.
     /// </summary>
     public void back1settingbtn1()
@@ -363,7 +363,7 @@ public class LoadingController : MonoBehaviour {
 
         playbnis1.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 
-        StartCoroutine("menu1movment1is", 1f);
+        StartCoroutine("showmenu", 1f);
     }
 
 

@@ -131,7 +131,7 @@ public class mainmenuscrpt : MonoBehaviour {
     /// <summary>
     /// Brings the hidden menu back to full scale at x=0 and restores the Play button to 0.7 scale.
     /// </summary>
-    IEnumerator menu1movment1is(float waitTime)
+    IEnumerator showmenu(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         menuitems.SetActive(true);
@@ -177,7 +177,7 @@ public class mainmenuscrpt : MonoBehaviour {
     }
 
     /// <summary>
-    /// Closes settings with the menu at x=789; menu1movment1is moves it to x=0 after 0.15 seconds.
+    /// Closes settings with the menu at x=789; showmenu moves it to x=0 after 0.15 seconds.
     /// </summary>
     public void backsettingbtn()
     {
@@ -200,11 +200,11 @@ public class mainmenuscrpt : MonoBehaviour {
 
         playbnis1.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 
-        StartCoroutine("menu1movment1is", 0.15f);
+        StartCoroutine("showmenu", 0.15f);
     }
 
     /// <summary>
-    /// Closes settings with the menu at zero scale until menu1movment1is rescales it after 0.1
+    /// Closes settings with the menu at zero scale until showmenu rescales it after 0.1
     /// seconds.
     /// </summary>
     public void back1settingbtn1()
@@ -228,7 +228,7 @@ public class mainmenuscrpt : MonoBehaviour {
 
         playbnis1.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 
-        StartCoroutine("menu1movment1is", 0.1f);
+        StartCoroutine("showmenu", 0.1f);
     }
 
     public void btnrate()
