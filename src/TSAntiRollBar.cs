@@ -12,9 +12,9 @@ public class TSAntiRollBar : MonoBehaviour {
 	{
         // Compression difference between the paired wheels. A difference of 0.1 at coefficient
         // 6000 gives 600, applied equal and opposite.
-        float wheelBase = wheel1.compression - wheel2.compression;
+        float compressionDifference = wheel1.compression - wheel2.compression;
 
-        float force = wheelBase * coefficient;
+        float force = compressionDifference * coefficient;
 
         wheel1.AntiRollBarForce = force;
         wheel2.AntiRollBarForce = -force;
