@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class timeManager : MonoBehaviour
 {
 
-	public UnityEngine.UI.Text timer;
+	public Text timer;
     public float settime;
     public float ThirdStarTime;
     public float SecondStarTime;
